@@ -47,6 +47,20 @@ namespace MiviLin.Tests {
             Assert.True(condition());
         }
 
+        // Attaches the virtual pad and gives the game a few frames to see it.
+        public void AttachPad() {
+            VirtualPad.Attach();
+            Thread.Sleep(500);
+        }
+
+        // Holds a button long enough for a few frames, then lets it go.
+        public void Press(string button, int ms = 150) {
+            VirtualPad.Press(button);
+            Thread.Sleep(ms);
+            VirtualPad.Release(button);
+            Thread.Sleep(150);
+        }
+
         public void Dispose() {
             if (Running) Game.Exit();
             thread.Join(10000);
