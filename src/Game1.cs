@@ -1588,10 +1588,9 @@ namespace MiviLin {
                 PGPS2 = GamePad.GetState(PlayerIndex.Two);
                 int temp = Menu[MenuScreen].curMenuItem;
                 MenuTemp = true;
-                if (!Guide.IsTrialMode) {
+                if (Guide.IsTrialMode) {
 
-                    // Menu 0 has no Purchase item, so index 4 is never selected from it in the
-                    // full game.
+                    // Trial menu 18 puts Purchase at index 4 and Quit at 5.
                     switch (temp) {
                         case 0:
                             Screen = 2;
@@ -1628,8 +1627,7 @@ namespace MiviLin {
                 }
                 else {
 
-                    // Trial menu 18 puts Purchase at index 4 and Quit at 5, but Back is what opens
-                    // the store here.
+                    // Menu 0 has no Purchase item: Quit is at index 4.
                     switch (temp) {
                         case 0:
                             Screen = 2;

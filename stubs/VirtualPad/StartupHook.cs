@@ -2,6 +2,7 @@
 // attaches the virtual pad once the game has started SDL and carries out the lines of the file
 // that VIRTUALPAD names, as they are written (a named pipe works too):
 //   wait MS | press BUTTON [MS] | stick X Y MS | blank lines and # comments are skipped
+// A press or a stick is let go 100 ms before the next line, so that the game sees it let go.
 using System;
 using System.Globalization;
 using System.IO;
@@ -39,11 +40,13 @@ internal class StartupHook {
                 VirtualPad.Press(w[1]);
                 Thread.Sleep(w.Length == 3 ? int.Parse(w[2]) : 150);
                 VirtualPad.Release(w[1]);
+                Thread.Sleep(100);
             }
             else if (w[0] == "stick" && w.Length == 4) {
                 VirtualPad.Stick(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture));
                 Thread.Sleep(int.Parse(w[3]));
                 VirtualPad.Stick(0, 0);
+                Thread.Sleep(100);
             }
             else {
                 throw new FormatException();

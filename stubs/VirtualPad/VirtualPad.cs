@@ -24,19 +24,24 @@ public static class VirtualPad {
         pad = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
     }
 
-    public static void Press(string button) => SDL_JoystickSetVirtualButton(pad, Button(button), 1);
+    public static void Press(string button) => Set(button, 1);
 
-    public static void Release(string button) => SDL_JoystickSetVirtualButton(pad, Button(button), 0);
+    public static void Release(string button) => Set(button, 0);
 
     // The left stick at (x, y), each from -1 to 1, y up positive as XNA reports it.
     public static void Stick(float x, float y) {
+        if (!Open()) return;
         SDL_JoystickSetVirtualAxis(pad, 0, (short)(x * 32767));
         SDL_JoystickSetVirtualAxis(pad, 1, (short)(-y * 32767));
     }
 
-    static int Button(string name) {
+    static void Set(string name, byte value) {
         int index = Array.IndexOf(Buttons, name);
         if (index < 0) throw new ArgumentException("unknown button " + name);
-        return index;
+        if (Open()) SDL_JoystickSetVirtualButton(pad, index, value);
     }
+
+    // A game that has ended has shut SDL down and closed the pad with it: a press on the button
+    // that ended it may still be releasing.
+    static bool Open() => SDL_WasInit(SDL_INIT_GAMECONTROLLER) != 0;
 }

@@ -1,7 +1,11 @@
 using System;
+using System.Collections;
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Graphics;
 using MiviLin;
 using Xunit;
 
@@ -17,22 +21,40 @@ namespace MiviLin.Tests {
     }
 
     public class GameHost : IDisposable {
+        // MonoGame takes the first thread that runs a game for its UI thread, so every game runs
+        // on this one.
+        static readonly BlockingCollection<Action> games = new BlockingCollection<Action>();
+        static readonly Thread thread = new Thread(() => { foreach (var run in games.GetConsumingEnumerable()) run(); }) { IsBackground = true };
+        static GameHost() {
+            thread.Start();
+        }
+
         public TestGame Game;
-        readonly Thread thread;
+        readonly ManualResetEventSlim ended = new ManualResetEventSlim();
 
         public GameHost(double speed = 1) {
             var made = new ManualResetEventSlim();
-            thread = new Thread(() => {
-                using (Game = new TestGame { Speed = speed }) {
-                    made.Set();
-                    Game.Run();
+            games.Add(() => {
+                try {
+                    using (Game = new TestGame { Speed = speed }) {
+                        made.Set();
+                        Game.Run();
+                    }
+                    // MonoGame keeps two things past a disposed game: the sound stays marked as
+                    // started though it was shut down, and the old GL context waits to be deleted
+                    // by the next game after SDL has closed its display. Reset both.
+                    var state = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
+                    state.SetValue(null, Enum.ToObject(state.FieldType, 0));
+                    ((IList)typeof(GraphicsDevice).GetField("_disposeContexts", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+                }
+                finally {
+                    ended.Set();
                 }
             });
-            thread.Start();
             made.Wait();
         }
 
-        public bool Running => thread.IsAlive;
+        public bool Running => !ended.IsSet;
 
         public T Get<T>(string field) => (T)Field(field).GetValue(Game);
 
@@ -53,17 +75,27 @@ namespace MiviLin.Tests {
             Thread.Sleep(500);
         }
 
-        // Holds a button long enough for a few frames, then lets it go.
-        public void Press(string button, int ms = 150) {
-            VirtualPad.Press(button);
-            Thread.Sleep(ms);
-            VirtualPad.Release(button);
-            Thread.Sleep(150);
+        // From the splash through the title screen to the main menu.
+        public void ToMainMenu() {
+            WaitFor(() => Get<int>("Screen") == 0);
+            AttachPad();
+            Press("Start");
+            Assert.Equal(1, Get<int>("Screen"));
+        }
+
+        // Holds a button long enough for a few frames, then lets it go; times over.
+        public void Press(string button, int times = 1) {
+            for (int i = 0; i < times; i++) {
+                VirtualPad.Press(button);
+                Thread.Sleep(150);
+                VirtualPad.Release(button);
+                Thread.Sleep(150);
+            }
         }
 
         public void Dispose() {
             if (Running) Game.Exit();
-            thread.Join(10000);
+            ended.Wait(10000);
         }
     }
 }
