@@ -594,6 +594,7 @@ namespace MiviLin {
 
         }
         public void Wongame() {
+            Endgame();
         }
         public int Picks(int Amount) {
             DateTime t1 = DateTime.Now;
@@ -949,11 +950,11 @@ namespace MiviLin {
                             // until it ends.
                             if (Curpic > Patsize) {
                                 Patsize++;
-                                if (Patsize > 100) {
+                                if (Patsize > 99) {
                                     Wongame();
                                 }
                                 else {
-                                    colors[Patsize] = Pick(3);
+                                    colors[Patsize] = Pick(4);
                                     Curpic = 0;
                                     Inprog = true;
                                     timeron7 = true;
@@ -981,11 +982,11 @@ namespace MiviLin {
                             Curpic++;
                             if (Curpic > Patsize) {
                                 Patsize++;
-                                if (Patsize > 100) {
+                                if (Patsize > 99) {
                                     Wongame();
                                 }
                                 else {
-                                    colors[Patsize] = Pick(3);
+                                    colors[Patsize] = Pick(4);
                                     Curpic = 0;
                                     Inprog = true;
                                     timeron7 = true;
@@ -1010,11 +1011,11 @@ namespace MiviLin {
                             Curpic++;
                             if (Curpic > Patsize) {
                                 Patsize++;
-                                if (Patsize > 100) {
+                                if (Patsize > 99) {
                                     Wongame();
                                 }
                                 else {
-                                    colors[Patsize] = Pick(3);
+                                    colors[Patsize] = Pick(4);
                                     Curpic = 0;
                                     Inprog = true;
                                     timeron7 = true;
@@ -1040,11 +1041,11 @@ namespace MiviLin {
                             Curpic++;
                             if (Curpic > Patsize) {
                                 Patsize++;
-                                if (Patsize > 100) {
+                                if (Patsize > 99) {
                                     Wongame();
                                 }
                                 else {
-                                    colors[Patsize] = Pick(3);
+                                    colors[Patsize] = Pick(4);
                                     Curpic = 0;
                                     Inprog = true;
                                     timeron7 = true;
