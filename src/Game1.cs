@@ -1154,6 +1154,9 @@ namespace MiviLin {
                 PGPS1 = GamePad.GetState(cp);
                 Screen = 1;
                 MenuScreen = 0;
+                if (Guide.IsTrialMode) {
+                    MenuScreen = 18;
+                }
             }
 
             if ((GPS.Buttons.A == ButtonState.Pressed) && (Screen == 8) && (PGPS1.Buttons.A == ButtonState.Released)) {
@@ -1299,6 +1302,7 @@ namespace MiviLin {
                     if (MenuTemp) {
                         MenuTemp = false;
                         int temp = Menu[MenuScreen].curMenuItem;
+                        iii = 0;
                         switch (temp) {
                             case 0:
                                 Levels = 1;
@@ -1441,6 +1445,7 @@ namespace MiviLin {
 
                         t1c2 = true;
                         nscore = 0;
+                        nishs = false;
                         switch (temp) {
                             case 0:
                                 Levels = 1;
@@ -1694,10 +1699,10 @@ namespace MiviLin {
                 CardsFlipped = 0;
                 Dates2 = DateTime.Now;
                 // The mismatched pair is flipped back when the wall-clock second reaches t1.
-                // Seconds past 59 are mapped to 3, so a flip at second 58 waits for second 3.
+                // Seconds past 59 wrap round, so a flip at second 58 waits for second 0.
                 t1 = Dates2.Second + 2;
                 if (t1 > 59) {
-                    t1 = 3;
+                    t1 = t1 - 60;
                 }
             }
             // The check is on equality of seconds, so Waiting stays true and blocks more flips

@@ -83,6 +83,14 @@ namespace MiviLin.Tests {
             Assert.Equal(1, Get<int>("Screen"));
         }
 
+        // Moves the selection of the menu on screen down to item, then presses A.
+        public void Select(int item) {
+            var menu = Get<TorlaVio_BasicMenu1[]>("Menu")[Get<int>("MenuScreen")];
+            for (int i = 0; i < 10 && menu.curMenuItem != item; i++) Press("Down");
+            Assert.Equal(item, menu.curMenuItem);
+            Press("A");
+        }
+
         // Holds a button long enough for a few frames, then lets it go; times over.
         public void Press(string button, int times = 1) {
             for (int i = 0; i < times; i++) {
