@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace MiviLin.Tests {
@@ -98,34 +97,28 @@ namespace MiviLin.Tests {
 
         [Fact]
         public void EachLevelDealsItsCardsAndABoardLeftForTheMenuDoesNotCountInTheNext() {
-            Guide.IsTrialMode = false;
-            try {
-                using (var host = new GameHost(20)) {
-                    host.ToMainMenu();
-                    Deal(host, 3);
-                    var pairs = Pairs(host, 30);
-                    Turn(host, pairs[0][0]);
-                    Turn(host, pairs[0][1]);
-                    host.Press("Start");
-                    host.Select(1);
-                    Assert.Equal(1, host.Get<int>("Screen"));
+            using (var host = new GameHost(20, false)) {
+                host.ToMainMenu();
+                Deal(host, 3);
+                var pairs = Pairs(host, 30);
+                Turn(host, pairs[0][0]);
+                Turn(host, pairs[0][1]);
+                host.Press("Start");
+                host.Select(1);
+                Assert.Equal(1, host.Get<int>("Screen"));
 
-                    Deal(host, 1);
-                    pairs = Pairs(host, 12);
-                    for (int p = 0; p < 6; p++) {
-                        Assert.Equal(5, host.Get<int>("Screen"));
-                        Turn(host, pairs[p][0]);
-                        Turn(host, pairs[p][1]);
-                    }
-                    Assert.Equal(6, host.Get<int>("Screen"));
-
-                    host.Select(0);
-                    host.Select(1);
-                    Pairs(host, 20);
+                Deal(host, 1);
+                pairs = Pairs(host, 12);
+                for (int p = 0; p < 6; p++) {
+                    Assert.Equal(5, host.Get<int>("Screen"));
+                    Turn(host, pairs[p][0]);
+                    Turn(host, pairs[p][1]);
                 }
-            }
-            finally {
-                Guide.IsTrialMode = true;
+                Assert.Equal(6, host.Get<int>("Screen"));
+
+                host.Select(0);
+                host.Select(1);
+                Pairs(host, 20);
             }
         }
 

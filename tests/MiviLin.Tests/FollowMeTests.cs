@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace MiviLin.Tests {
@@ -10,8 +9,8 @@ namespace MiviLin.Tests {
         // The button of each colour: yellow, red, green, blue.
         static readonly string[] Colour = { "Y", "B", "A", "X" };
 
-        static GameHost Start(double speed, int level) {
-            var host = new GameHost(20);
+        static GameHost Start(double speed, int level, bool trial = true) {
+            var host = new GameHost(20, trial);
             host.ToMainMenu();
             host.Press("A");
             host.Press("Down");
@@ -86,35 +85,29 @@ namespace MiviLin.Tests {
 
         [Fact]
         public void InTheFullGameAddedColoursTakeAllFourAndARunPastOneHundredIsWon() {
-            Guide.IsTrialMode = false;
-            try {
-                using (var host = Start(20, 3)) {
-                    int[] colors = host.Get<int[]>("colors");
-                    // The player has repeated all but the last colour; its button adds one more.
-                    for (int n = 0; n < 30; n++) {
-                        host.WaitFor(() => !host.Get<bool>("Inprog"));
-                        int last = host.Get<int>("Patsize");
-                        host.Set("Curpic", last);
-                        host.Press(Colour[colors[last]]);
-                        Assert.Equal(last + 1, host.Get<int>("Patsize"));
-                    }
-                    Assert.Contains(3, colors.Skip(3).Take(30));
-                    Assert.All(colors.Take(33), c => Assert.InRange(c, 0, 3));
-
+            using (var host = Start(20, 3, false)) {
+                int[] colors = host.Get<int[]>("colors");
+                // The player has repeated all but the last colour; its button adds one more.
+                for (int n = 0; n < 30; n++) {
                     host.WaitFor(() => !host.Get<bool>("Inprog"));
-                    host.Game.Speed = 2;
-                    host.Set("Patsize", 99);
-                    host.Set("Curpic", 99);
-                    int score = host.Get<int>("score");
-                    host.Press(Colour[colors[99]]);
-                    Assert.Equal(12, host.Get<int>("Screen"));
-                    Assert.True(host.Get<bool>("ishs"));
-                    Assert.Equal(score, host.Get<double[]>("hs")[3]);
-                    host.WaitFor(() => host.Get<int>("Screen") == 2 && host.Get<int>("MenuScreen") == 10);
+                    int last = host.Get<int>("Patsize");
+                    host.Set("Curpic", last);
+                    host.Press(Colour[colors[last]]);
+                    Assert.Equal(last + 1, host.Get<int>("Patsize"));
                 }
-            }
-            finally {
-                Guide.IsTrialMode = true;
+                Assert.Contains(3, colors.Skip(3).Take(30));
+                Assert.All(colors.Take(33), c => Assert.InRange(c, 0, 3));
+
+                host.WaitFor(() => !host.Get<bool>("Inprog"));
+                host.Game.Speed = 2;
+                host.Set("Patsize", 99);
+                host.Set("Curpic", 99);
+                int score = host.Get<int>("score");
+                host.Press(Colour[colors[99]]);
+                Assert.Equal(12, host.Get<int>("Screen"));
+                Assert.True(host.Get<bool>("ishs"));
+                Assert.Equal(score, host.Get<double[]>("hs")[3]);
+                host.WaitFor(() => host.Get<int>("Screen") == 2 && host.Get<int>("MenuScreen") == 10);
             }
         }
     }

@@ -5,8 +5,8 @@ using System.Reflection;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
-using MiviLin;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,7 +32,9 @@ namespace MiviLin.Tests {
         public TestGame Game;
         readonly ManualResetEventSlim ended = new ManualResetEventSlim();
 
-        public GameHost(double speed = 1) {
+        // A test of the full game passes trial false; the unpaid trial comes back when it ends.
+        public GameHost(double speed = 1, bool trial = true) {
+            Guide.IsTrialMode = trial;
             var made = new ManualResetEventSlim();
             games.Add(() => {
                 try {
@@ -104,6 +106,7 @@ namespace MiviLin.Tests {
         public void Dispose() {
             if (Running) Game.Exit();
             ended.Wait(10000);
+            Guide.IsTrialMode = true;
         }
     }
 }

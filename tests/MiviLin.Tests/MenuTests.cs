@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace MiviLin.Tests {
@@ -46,18 +45,12 @@ namespace MiviLin.Tests {
 
         [Fact]
         public void InTheFullGameQuitAsksFirst() {
-            Guide.IsTrialMode = false;
-            try {
-                using (var host = new GameHost(10)) {
-                    host.ToMainMenu();
-                    Assert.Equal(0, host.Get<int>("MenuScreen"));
-                    host.Press("Down", 4);
-                    host.Press("A");
-                    Assert.Equal(16, host.Get<int>("Screen"));
-                }
-            }
-            finally {
-                Guide.IsTrialMode = true;
+            using (var host = new GameHost(10, false)) {
+                host.ToMainMenu();
+                Assert.Equal(0, host.Get<int>("MenuScreen"));
+                host.Press("Down", 4);
+                host.Press("A");
+                Assert.Equal(16, host.Get<int>("Screen"));
             }
         }
     }

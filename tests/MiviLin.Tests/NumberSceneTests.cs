@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace MiviLin.Tests {
@@ -83,33 +82,27 @@ namespace MiviLin.Tests {
 
         [Fact]
         public void AGameOfThreeRoundsScoresTheRightAnswersAndKeepsTheHighScore() {
-            Guide.IsTrialMode = false;
-            try {
-                using (var host = new GameHost(20)) {
-                    host.ToMainMenu();
-                    host.Game.Speed = 40;
-                    Begin(host, 2);
-                    host.WaitFor(() => !host.Get<bool>("t1c2") && !host.Get<bool>("nproc"));
-                    Play(host, "rweerrrwrerreww");
-                    host.WaitFor(() => host.Get<int>("Screen") == 14);
-                    Assert.Equal(700, host.Get<int>("nscore"));
-                    Assert.True(host.Get<bool>("nishs"));
-                    Assert.Equal(700, host.Get<double[]>("nhs")[1]);
-                    host.WaitFor(() => host.Get<int>("Screen") == 2 && host.Get<int>("MenuScreen") == 12);
+            using (var host = new GameHost(20, false)) {
+                host.ToMainMenu();
+                host.Game.Speed = 40;
+                Begin(host, 2);
+                host.WaitFor(() => !host.Get<bool>("t1c2") && !host.Get<bool>("nproc"));
+                Play(host, "rweerrrwrerreww");
+                host.WaitFor(() => host.Get<int>("Screen") == 14);
+                Assert.Equal(700, host.Get<int>("nscore"));
+                Assert.True(host.Get<bool>("nishs"));
+                Assert.Equal(700, host.Get<double[]>("nhs")[1]);
+                host.WaitFor(() => host.Get<int>("Screen") == 2 && host.Get<int>("MenuScreen") == 12);
 
-                    host.Game.Speed = 40;
-                    host.Select(0);
-                    host.Select(2);
-                    Assert.Equal(13, host.Get<int>("Screen"));
-                    Assert.Equal(40000, host.Get<float>("interval14"));
-                    Play(host, "eeeeeeeeeeeeeee");
-                    host.WaitFor(() => host.Get<int>("Screen") == 14);
-                    Assert.Equal(0, host.Get<int>("nscore"));
-                    Assert.False(host.Get<bool>("nishs"));
-                }
-            }
-            finally {
-                Guide.IsTrialMode = true;
+                host.Game.Speed = 40;
+                host.Select(0);
+                host.Select(2);
+                Assert.Equal(13, host.Get<int>("Screen"));
+                Assert.Equal(40000, host.Get<float>("interval14"));
+                Play(host, "eeeeeeeeeeeeeee");
+                host.WaitFor(() => host.Get<int>("Screen") == 14);
+                Assert.Equal(0, host.Get<int>("nscore"));
+                Assert.False(host.Get<bool>("nishs"));
             }
         }
 
