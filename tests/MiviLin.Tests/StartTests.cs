@@ -11,9 +11,7 @@ namespace MiviLin.Tests {
                 Assert.Equal(100, host.Get<int>("Screen"));
                 host.WaitFor(() => host.Get<int>("Screen") == 0, 4000);
 
-                host.AttachPad();
-                host.Press("Start");
-                Assert.Equal(1, host.Get<int>("Screen"));
+                host.ToMainMenu();
                 Assert.Equal(18, host.Get<int>("MenuScreen"));
                 host.Press("Down");
                 host.Press("A");
