@@ -1303,6 +1303,7 @@ namespace MiviLin {
                         MenuTemp = false;
                         int temp = Menu[MenuScreen].curMenuItem;
                         iii = 0;
+                        CardsFlipped = 0;
                         switch (temp) {
                             case 0:
                                 Levels = 1;
@@ -1502,7 +1503,7 @@ namespace MiviLin {
                                 break;
                             case 1:
                                 Screen = 11;
-                                Inprog = true;
+                                Inprog = false;
 
                                 MenuScreen = 0;
                                 if (Guide.IsTrialMode) {

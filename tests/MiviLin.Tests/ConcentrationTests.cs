@@ -103,13 +103,20 @@ namespace MiviLin.Tests {
                 var pairs = Pairs(host, 30);
                 Turn(host, pairs[0][0]);
                 Turn(host, pairs[0][1]);
+                Turn(host, pairs[1][0]);
                 host.Press("Start");
                 host.Select(1);
                 Assert.Equal(1, host.Get<int>("Screen"));
 
+                // The card left up is not the first of a pair on the next board.
                 Deal(host, 1);
                 pairs = Pairs(host, 12);
-                for (int p = 0; p < 6; p++) {
+                Turn(host, pairs[0][0]);
+                Thread.Sleep(3000);
+                Assert.True(host.Get<Cards[]>("Deck")[pairs[0][0]].Fliped);
+                Assert.False(host.Get<bool>("Waiting"));
+                Turn(host, pairs[0][1]);
+                for (int p = 1; p < 6; p++) {
                     Assert.Equal(5, host.Get<int>("Screen"));
                     Turn(host, pairs[p][0]);
                     Turn(host, pairs[p][1]);

@@ -135,6 +135,24 @@ namespace MiviLin.Tests {
         }
 
         [Fact]
+        public void AFollowMeGameLeftThroughItsPauseMenuLetsTheNextGamePause() {
+            using (var host = new GameHost(20)) {
+                host.ToMainMenu();
+                host.Select(0);
+                host.Select(1);
+                host.Select(0);
+                Assert.Equal(11, host.Get<int>("Screen"));
+                host.WaitFor(() => !host.Get<bool>("Inprog"));
+                host.Press("Start");
+                host.Select(1);
+                Begin(host, 1);
+                host.WaitFor(() => !host.Get<bool>("t1c2") && host.Get<bool>("timeron14"));
+                host.Press("Start");
+                Assert.Equal(14, host.Get<int>("MenuScreen"));
+            }
+        }
+
+        [Fact]
         public void EachQuestionHasTheAnswerOfItsNumbers() {
             using (var host = new GameHost()) {
                 host.WaitFor(() => host.Get<float>("timer1") > 0);
