@@ -439,7 +439,6 @@ namespace MiviLin {
             ads2 = Content.Load<Texture2D>("art/zn4");
             Ads = new Rectangle(safezone.Center.X - 150, safezone.Center.Y - 150, 300, 300);
 
-            Random randomno = new Random();
             backgroundTexture = Content.Load<Texture2D>("Art\\bgb");
             menuRect = new Rectangle(((graphics.GraphicsDevice.Viewport.Width - 250) / 2) - 125, graphics.GraphicsDevice.Viewport.Height / 2, 500, 300);
             aboutRect = new Rectangle(((graphics.GraphicsDevice.Viewport.Width - 250) / 2) - 125, graphics.GraphicsDevice.Viewport.Height / 2, 500, 300);
@@ -604,12 +603,8 @@ namespace MiviLin {
             // A new Random is seeded from the clock on every call, and seed grows by 75 each time,
             // so two calls in the same second still get different seeds.
             System.Random randomno = new Random(((s * s2) + (hs - (s2 * seed))) + s2);
-            s = t1.Minute;
-            s2 = t1.Second;
-            hs = t1.Hour;
             seed += 75;
-            int p = randomno.Next(Amount);
-            return p;
+            return randomno.Next(Amount);
         } // Pick random number for the card set
         protected override void Update(GameTime gameTime) {
             GamePadState gp1 = GamePad.GetState(cp);
@@ -1143,7 +1138,6 @@ namespace MiviLin {
                 }
             }
             GPS = GamePad.GetState(cp);
-            GamePadState gp = GamePad.GetState(PlayerIndex.Two);
             if ((GPS.Buttons.Start == ButtonState.Pressed) && (Screen == 5) && (PGPS1.Buttons.Start == ButtonState.Released)) {
                 PGPS1 = GamePad.GetState(cp);
                 PGPS2 = GamePad.GetState(PlayerIndex.Two);
@@ -1772,7 +1766,6 @@ namespace MiviLin {
 
 
             GamePadState gp1 = GamePad.GetState(cp);
-            GamePadState gp2 = GamePad.GetState(PlayerIndex.Two);
             int cc;
             if (Screen == 5) {
                 // The stick ranges overlap between 0.5 and 0.6, so both steps apply there.
@@ -1925,22 +1918,16 @@ namespace MiviLin {
             // 10 or 1 to 15 for levels 1, 2 and 3, which is why the counting arrays in Sone, Stwo
             // and Sthree have 7, 11 and 31 slots.
             System.Random randomno = new Random(((s * s2) + (hs - (s2 * Seed))) + s2);
-            s = t1.Minute;
-            s2 = t1.Second;
-            hs = t1.Hour;
             Seed += 75;
             int p = 0;
             if (Levels == 1) {
-                int a = 6;
-                p = randomno.Next(a);
+                p = randomno.Next(6);
             }
             if (Levels == 2) {
-                int a = 10;
-                p = randomno.Next(a);
+                p = randomno.Next(10);
             }
             if (Levels == 3) {
-                int a = 15;
-                p = randomno.Next(a);
+                p = randomno.Next(15);
 
             }
             return p + 1;
@@ -2071,7 +2058,6 @@ namespace MiviLin {
 
             int c = 1;
             int d = 1;
-            int e = 1;
             int f = 0;
             int fc;
             // cp[face] counts how often a face has been dealt. A face is accepted only while its
@@ -2093,7 +2079,6 @@ namespace MiviLin {
                             cp[fc]++;
                         }
                     } while (!(b));
-                    b = false;
                     // temp picks one of six picture themes for the whole deck. Each front asset
                     // name is the theme prefix followed by the face number.
                     switch (temp) {
@@ -2130,7 +2115,6 @@ namespace MiviLin {
             Deck = new Cards[20];
             int c = 1;
             int d = 1;
-            int e = 1;
             int f = 0;
             int fc;
             // Here 10 faces go to 20 cards, two each. Face values 1 to 10 index this 11-slot
@@ -2151,7 +2135,6 @@ namespace MiviLin {
                             cp[fc]++;
                         }
                     } while (!(b));
-                    b = false;
                     switch (temp) {
                         case 0:
                             Deck[f].Front = Content.Load<Texture2D>("Art\\space" + fc);
@@ -2185,7 +2168,6 @@ namespace MiviLin {
             Deck = new Cards[30];
             int c = 1;
             int d = 1;
-            int e = 1;
             int f = 0;
             int fc;
             // Here 15 faces go to 30 cards, two each, laid out 5 rows by 6 columns. x runs 205 to
@@ -2206,7 +2188,6 @@ namespace MiviLin {
                             cp[fc]++;
                         }
                     } while (!(b));
-                    b = false;
                     switch (temp) {
                         case 0:
                             Deck[f].Front = Content.Load<Texture2D>("Art\\space" + fc);
@@ -2246,16 +2227,8 @@ namespace MiviLin {
             // Seeded from the current time plus Seed, which grows by 150 per call here, so
             // back-to-back calls within one second still differ. The result is in 0 to Amount-1.
             System.Random randomno = new Random(((s * s2) + (hs - (s2 * Seed))) + s2);
-            s = t1.Minute;
-            s2 = t1.Second;
-            hs = t1.Hour;
-            Seed += 75;
-            s = t1.Minute;
-            s2 = t1.Second;
-            hs = t1.Hour;
-            Seed += 75;
-            int p = randomno.Next(Amount);
-            return p;
+            Seed += 150;
+            return randomno.Next(Amount);
         } // Pick randome number
         public void ssetup(int round) {
             // numlist holds 15 numbers in five groups of three: top 0-2, right 3-5, bottom 6-8,
@@ -2611,8 +2584,6 @@ namespace MiviLin {
 
                 spriteBatch.End();
             }
-            System.DateTime t1 = System.DateTime.Now;
-            int t2a = t1.Second;
             if (Screen == 0) {
                 timeron5 = true;
                 GraphicsDevice.Clear(Color.Black);
