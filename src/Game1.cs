@@ -596,13 +596,13 @@ namespace MiviLin {
             Endgame();
         }
         public int Picks(int Amount) {
-            DateTime t1 = DateTime.Now;
-            int s = t1.Minute;
-            int s2 = t1.Second;
-            int hs = t1.Hour;
+            DateTime now = DateTime.Now;
+            int minute = now.Minute;
+            int second = now.Second;
+            int hour = now.Hour;
             // A new Random is seeded from the clock on every call, and seed grows by 75 each time,
             // so two calls in the same second still get different seeds.
-            System.Random randomno = new Random(((s * s2) + (hs - (s2 * seed))) + s2);
+            System.Random randomno = new Random(((minute * second) + (hour - (second * seed))) + second);
             seed += 75;
             return randomno.Next(Amount);
         } // Pick random number for the card set
@@ -1910,14 +1910,14 @@ namespace MiviLin {
             return "art" + (no + 1);
         }
         public int CardFront() {
-            System.DateTime t1 = DateTime.Now;
-            int s = t1.Minute;
-            int s2 = t1.Second;
-            int hs = t1.Hour;
+            System.DateTime now = DateTime.Now;
+            int minute = now.Minute;
+            int second = now.Second;
+            int hour = now.Hour;
             // This shares Seed with Pick, so the two advance together. The result is 1 to 6, 1 to
             // 10 or 1 to 15 for levels 1, 2 and 3, which is why the counting arrays in Sone, Stwo
             // and Sthree have 7, 11 and 31 slots.
-            System.Random randomno = new Random(((s * s2) + (hs - (s2 * Seed))) + s2);
+            System.Random randomno = new Random(((minute * second) + (hour - (second * Seed))) + second);
             Seed += 75;
             int p = 0;
             if (Levels == 1) {
@@ -2060,10 +2060,10 @@ namespace MiviLin {
             int d = 1;
             int f = 0;
             int fc;
-            // cp[face] counts how often a face has been dealt. A face is accepted only while its
+            // dealt[face] counts how often a face has been dealt. A face is accepted only while its
             // count is under 2, so every face appears exactly twice. Twelve cards and six faces
             // fill it exactly, which lets the retry loop finish.
-            uint[] cp = new uint[7];
+            uint[] dealt = new uint[7];
             int temp = Picks(6);
             for (int i = 1; i < 4; i++) {
                 for (int v = 1; v < 5; v++) {
@@ -2074,9 +2074,9 @@ namespace MiviLin {
                     Boolean b = false;
                     do {
                         fc = CardFront();
-                        if (cp[fc] < 2) {
+                        if (dealt[fc] < 2) {
                             b = true;
-                            cp[fc]++;
+                            dealt[fc]++;
                         }
                     } while (!(b));
                     // temp picks one of six picture themes for the whole deck. Each front asset
@@ -2119,7 +2119,7 @@ namespace MiviLin {
             int fc;
             // Here 10 faces go to 20 cards, two each. Face values 1 to 10 index this 11-slot
             // array.
-            uint[] cp = new uint[11];
+            uint[] dealt = new uint[11];
             Boolean b;
             int temp = Picks(6);
             for (int i = 1; i < 5; i++) {
@@ -2129,10 +2129,10 @@ namespace MiviLin {
                     b = false;
                     do {
                         fc = CardFront();
-                        if (cp[fc] < 2)
+                        if (dealt[fc] < 2)
                         {
                             b = true;
-                            cp[fc]++;
+                            dealt[fc]++;
                         }
                     } while (!(b));
                     switch (temp) {
@@ -2172,7 +2172,7 @@ namespace MiviLin {
             int fc;
             // Here 15 faces go to 30 cards, two each, laid out 5 rows by 6 columns. x runs 205 to
             // 730 and y runs 60 to 620.
-            uint[] cp = new uint[31];
+            uint[] dealt = new uint[31];
             Boolean b;
             int temp = Picks(6);
             for (int i = 1; i < 6; i++) {
@@ -2182,10 +2182,10 @@ namespace MiviLin {
                     b = false;
                     do {
                         fc = CardFront();
-                        if (cp[fc] < 2)
+                        if (dealt[fc] < 2)
                         {
                             b = true;
-                            cp[fc]++;
+                            dealt[fc]++;
                         }
                     } while (!(b));
                     switch (temp) {
@@ -2220,13 +2220,13 @@ namespace MiviLin {
             Screen = 1;
         }//end of intro method
         public int Pick(int Amount) {
-            DateTime t1 = DateTime.Now;
-            int s = t1.Minute;
-            int s2 = t1.Second;
-            int hs = t1.Hour;
+            DateTime now = DateTime.Now;
+            int minute = now.Minute;
+            int second = now.Second;
+            int hour = now.Hour;
             // Seeded from the current time plus Seed, which grows by 150 per call here, so
             // back-to-back calls within one second still differ. The result is in 0 to Amount-1.
-            System.Random randomno = new Random(((s * s2) + (hs - (s2 * Seed))) + s2);
+            System.Random randomno = new Random(((minute * second) + (hour - (second * Seed))) + second);
             Seed += 150;
             return randomno.Next(Amount);
         } // Pick randome number
