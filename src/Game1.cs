@@ -116,9 +116,9 @@ namespace MiviLin {
         bool nishs = false;
         bool nvis = true;
         int ndelay = 0;
-        bool nforp = true;
-        bool nforp2 = true;
-        bool nforp3 = true;
+        bool resume14 = true;
+        bool resume17 = true;
+        bool resume15 = true;
         bool timeron1 = true;
         float timer1 = 0f;
         float interval1 = 160f;
@@ -908,16 +908,15 @@ namespace MiviLin {
                     MenuScreen = 13;
                 }
                 // Pausing Number Scene saves the three running timers and stops them. Menu 14 or
-                // Start restores them. Note the pairing: nforp is timer 14, nforp3 is timer 15 and
-                // nforp2 is timer 17.
+                // Start restores them.
                 if ((gp1.Buttons.Start == ButtonState.Pressed) && (Screen == 13) && (timeron12 == false) && (PGPS1.Buttons.Start == ButtonState.Released)) {
                     PGPS1 = GamePad.GetState(cp);
                     PGPS2 = GamePad.GetState(cp);
                     Screen = 2;
                     MenuScreen = 14;
-                    nforp = timeron14;
-                    nforp3 = timeron15;
-                    nforp2 = timeron17;
+                    resume14 = timeron14;
+                    resume15 = timeron15;
+                    resume17 = timeron17;
                     timeron14 = false;
                     timeron15 = false;
                     timeron17 = false;
@@ -1281,9 +1280,9 @@ namespace MiviLin {
                 }
                 if (MenuScreen == 14) {
                     Screen = 13;
-                    timeron14 = nforp;
-                    timeron15 = nforp3;
-                    timeron17 = nforp2;
+                    timeron14 = resume14;
+                    timeron15 = resume15;
+                    timeron17 = resume17;
                 }
 
             }
@@ -1518,9 +1517,9 @@ namespace MiviLin {
                         switch (temp) {
                             case 0:
                                 Screen = 13;
-                                timeron14 = nforp;
-                                timeron15 = nforp3;
-                                timeron17 = nforp2;
+                                timeron14 = resume14;
+                                timeron15 = resume15;
+                                timeron17 = resume17;
                                 break;
                             case 1:
                                 MenuScreen = 0;
