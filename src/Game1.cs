@@ -20,8 +20,8 @@ namespace MiviLin {
         int Seed = 15;
         Boolean SoundsPlaying = false;
         Boolean Waiting = false;
-        int iii = 0;
-        int iii2 = 0;
+        int PairsFound = 0;
+        int PairsInDeck = 0;
         int MenuScreen = 0;
         int Player = 1;
         Randompicker ram;
@@ -1295,7 +1295,7 @@ namespace MiviLin {
                     if (MenuTemp) {
                         MenuTemp = false;
                         int temp = Menu[MenuScreen].curMenuItem;
-                        iii = 0;
+                        PairsFound = 0;
                         CardsFlipped = 0;
                         switch (temp) {
                             case 0:
@@ -1958,15 +1958,15 @@ namespace MiviLin {
             if (Deck[thecard[1]].Front == Deck[thecard[2]].Front) {
 
                 dt = false;
-                // iii counts matched pairs. Reaching iii2 (6, 10 or 15, set by Sone, Stwo and
-                // Sthree) ends the board and shows the New Game menu.
-                iii++;
-                if (iii == iii2) {
+                // Reaching PairsInDeck (6, 10 or 15, set by Sone, Stwo and Sthree) ends the board
+                // and shows the New Game menu.
+                PairsFound++;
+                if (PairsFound == PairsInDeck) {
                     Sound[30].Play();
                     MenuScreen = 2;
                     Screen = 6;
 
-                    iii = 0;
+                    PairsFound = 0;
                     if (gamer != null) {
                         if (gamer.IsSignedInToLive)
                             gamer.Presence.PresenceMode = GamerPresenceMode.InGameStore;
@@ -1996,7 +1996,7 @@ namespace MiviLin {
                                 CardsFlipped = 0;
                                 for (int h = 0; h < 20; h++) {
                                     Deck[h].Fliped = false;
-                                    iii++;
+                                    PairsFound++;
                                 }
 
                             }
@@ -2016,7 +2016,7 @@ namespace MiviLin {
                                 CardsFlipped = 0;
                                 for (int h = 0; h < 20; h++) {
                                     Deck[h].Fliped = false;
-                                    iii++;
+                                    PairsFound++;
                                 }
 
                             }
@@ -2035,7 +2035,7 @@ namespace MiviLin {
                                 CardsFlipped = 0;
                                 for (int h = 0; h < 30; h++) {
                                     Deck[h].Fliped = false;
-                                    iii++;
+                                    PairsFound++;
                                 }
 
                             }
@@ -2051,7 +2051,7 @@ namespace MiviLin {
 
         public void Sone() {
             Levels = 1;
-            iii2 = 6;
+            PairsInDeck = 6;
             String tempstr = CardBack();
             Deck = new Cards[12];
 
@@ -2109,7 +2109,7 @@ namespace MiviLin {
 
         public void Stwo() {
             Levels = 2;
-            iii2 = 10;
+            PairsInDeck = 10;
             String tempstr = CardBack();
             Deck = new Cards[20];
             int c = 1;
@@ -2162,7 +2162,7 @@ namespace MiviLin {
         }//method Stwo method
         public void Sthree() {
             Levels = 3;
-            iii2 = 15;
+            PairsInDeck = 15;
             String tempstr = CardBack();
             Deck = new Cards[30];
             int c = 1;
