@@ -1952,8 +1952,8 @@ namespace MiviLin {
             }
         }
         public void Match() {
-            // voic is 0 to 14. Match sounds sit at Sound[0..14] and miss sounds at Sound[15..29].
-            int voic = Pick(15);
+            // voice is 0 to 14. Match sounds sit at Sound[0..14] and miss sounds at Sound[15..29].
+            int voice = Pick(15);
             // thecard[1] and thecard[2] hold the two card indices flipped this turn, set by FC.
             if (Deck[thecard[1]].Front == Deck[thecard[2]].Front) {
 
@@ -1973,13 +1973,13 @@ namespace MiviLin {
                     }
                 }
                 else {
-                    Sound[voic].Play();
+                    Sound[voice].Play();
 
                 }
             }
             else {
                 dt = true;
-                Sound[voic + 15].Play();
+                Sound[voice + 15].Play();
                 Waiting = true;
             }
         } // end of matching cards
@@ -2476,19 +2476,19 @@ namespace MiviLin {
                 if ((kbresults == null) && !(Guide.IsVisible)) {
 
 
-                    Boolean bo1;
+                    Boolean unasked;
 
                     do {
-                        bo1 = true;
+                        unasked = true;
                         // A question is retried until it differs from those in nguess[0..ncount].
                         // With at most five entries against 50 questions, the loop ends quickly.
                         ncq = ram.Pick(50);
                         for (int i = 0; i <= ncount; i++) {
                             if (ncq == nguess[i]) {
-                                bo1 = false;
+                                unasked = false;
                             }
                         }
-                    } while (!(bo1));
+                    } while (!(unasked));
                     nguess[ncount] = ncq;
                     try { kbresults = Guide.BeginShowKeyboardInput(cp, "Memory Freak", this.nquestion[ncq], "", null, null); }
                     catch (Exception) {
@@ -2521,17 +2521,17 @@ namespace MiviLin {
                 if ((kbresults == null) && !(Guide.IsVisible)) {
 
 
-                    Boolean bo1;
+                    Boolean unasked;
 
                     do {
-                        bo1 = true;
+                        unasked = true;
                         ncq = ram.Pick(50);
                         for (int i = 0; i <= ncount; i++) {
                             if (ncq == nguess[i]) {
-                                bo1 = false;
+                                unasked = false;
                             }
                         }
-                    } while (!(bo1));
+                    } while (!(unasked));
                     nguess[ncount] = ncq;
                     ndelay = 0;
                     try { kbresults = Guide.BeginShowKeyboardInput(cp, "Memory Freak", this.nfeedback[feed] + ", " + this.nquestion[ncq], "", null, null); }
