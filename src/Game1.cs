@@ -2063,7 +2063,7 @@ namespace MiviLin {
             // count is under 2, so every face appears exactly twice. Twelve cards and six faces
             // fill it exactly, which lets the retry loop finish.
             uint[] dealt = new uint[7];
-            int temp = Picks(6);
+            int theme = Picks(6);
             for (int i = 1; i < 4; i++) {
                 for (int v = 1; v < 5; v++) {
                     // This gives 3 rows of 4 cards. x = c*150+100 runs 250 to 700 and y = d*140+50
@@ -2078,9 +2078,9 @@ namespace MiviLin {
                             dealt[fc]++;
                         }
                     } while (!(b));
-                    // temp picks one of six picture themes for the whole deck. Each front asset
+                    // theme picks one of six picture sets for the whole deck. Each front asset
                     // name is the theme prefix followed by the face number.
-                    switch (temp) {
+                    switch (theme) {
                         case 0:
                             Deck[f].Front = Content.Load<Texture2D>("Art\\space" + fc);
                             break;
@@ -2120,7 +2120,7 @@ namespace MiviLin {
             // array.
             uint[] dealt = new uint[11];
             Boolean b;
-            int temp = Picks(6);
+            int theme = Picks(6);
             for (int i = 1; i < 5; i++) {
                 for (int v = 1; v < 6; v++) {
                     Deck[f] = new Cards(Content.Load<Texture2D>("Art\\" + tempstr), c * 160, d * 130);
@@ -2134,7 +2134,7 @@ namespace MiviLin {
                             dealt[fc]++;
                         }
                     } while (!(b));
-                    switch (temp) {
+                    switch (theme) {
                         case 0:
                             Deck[f].Front = Content.Load<Texture2D>("Art\\space" + fc);
                             break;
@@ -2173,7 +2173,7 @@ namespace MiviLin {
             // 730 and y runs 60 to 620.
             uint[] dealt = new uint[31];
             Boolean b;
-            int temp = Picks(6);
+            int theme = Picks(6);
             for (int i = 1; i < 6; i++) {
                 for (int v = 1; v < 7; v++) {
                     Deck[f] = new Cards(Content.Load<Texture2D>("Art\\" + tempstr), (c * 105) + 100, (d * 140) - 80);
@@ -2187,7 +2187,7 @@ namespace MiviLin {
                             dealt[fc]++;
                         }
                     } while (!(b));
-                    switch (temp) {
+                    switch (theme) {
                         case 0:
                             Deck[f].Front = Content.Load<Texture2D>("Art\\space" + fc);
                             break;
